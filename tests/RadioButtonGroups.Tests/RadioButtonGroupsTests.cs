@@ -93,12 +93,12 @@ namespace TELRATEC.RadioButtonGroups
 
 		#region RBtnDialog
 
-		private static RBtnDialog ShowDialog()
+		private static RBtnDialog ShowNewDialog()
 		{
 			RBtnDialog dialog = new RBtnDialog();
 			dialog.Show();
 			return dialog;
-		}// ShowDialog
+		}// ShowNewDialog
 
 
 		private static T Find<T>(RBtnDialog dialog, string name) where T : Control
@@ -129,7 +129,7 @@ namespace TELRATEC.RadioButtonGroups
 		[Fact]
 		public void Dialog_SizesFollowTheColor_AndEachXClearsItsGroup()
 		{
-			using(RBtnDialog dialog = ShowDialog())
+			using(RBtnDialog dialog = ShowNewDialog())
 			{
 				Assert.Equal(ColorOption.None, dialog.SelectedColor);
 				Assert.Equal(SizeOption.None, dialog.SelectedSize);
@@ -167,7 +167,7 @@ namespace TELRATEC.RadioButtonGroups
 		[Fact]
 		public void Dialog_InfoPanel_ShowsSelection_AndWarnsOutsideTheNewStandard()
 		{
-			using(RBtnDialog dialog = ShowDialog())
+			using(RBtnDialog dialog = ShowNewDialog())
 			{
 				Label selected = Find<Label>(dialog, "lblSelectedInfo");
 				Label remarks = Find<Label>(dialog, "lblRemarksInfo");
@@ -194,24 +194,28 @@ namespace TELRATEC.RadioButtonGroups
 		}
 
 
+		private static RBtnDialog CloseOnGreenLarge(string closeButton)
+		{
+			RBtnDialog dialog = ShowNewDialog();
+			Click(dialog, "rBtnGreen");
+			Click(dialog, "rBtnLarge");
+			Click(dialog, closeButton);
+			return dialog;
+		}// CloseOnGreenLarge
+
+
 		[Fact]
 		public void Dialog_OkKeepsTheChoice_CancelClearsIt()
 		{
-			using(RBtnDialog dialog = ShowDialog())
+			using(RBtnDialog dialog = CloseOnGreenLarge("btnOK"))
 			{
-				Click(dialog, "rBtnGreen");
-				Click(dialog, "rBtnLarge");
-				Click(dialog, "btnOK");
 				Assert.Equal(ColorOption.Green, dialog.SelectedColor);
 				Assert.Equal(SizeOption.Large, dialog.SelectedSize);
 				Assert.False(dialog.IsCanceled);
 			}
 
-			using(RBtnDialog dialog = ShowDialog())
+			using(RBtnDialog dialog = CloseOnGreenLarge("btnCancel"))
 			{
-				Click(dialog, "rBtnGreen");
-				Click(dialog, "rBtnLarge");
-				Click(dialog, "btnCancel");
 				Assert.Equal(ColorOption.None, dialog.SelectedColor);
 				Assert.Equal(SizeOption.None, dialog.SelectedSize);
 				Assert.True(dialog.IsCanceled);
