@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 
@@ -35,9 +36,9 @@ namespace TELRATEC.RadioButtonGroups
 			
 			// It is important to add the radio buttons by their TabIndex
 			// (the order that they are displayed and tabbed will be OK).
-			// We will use a sorted list to do this:
-			SortedList<int, RadioButton> tempList
-				= new SortedList<int, RadioButton>();
+			// We will sort them by TabIndex; equal ones keep their order:
+			List<RadioButton> tempList
+				= new List<RadioButton>();
 
 			for(int i = 0; i < container.Controls.Count; i++)
 			{
@@ -56,16 +57,20 @@ namespace TELRATEC.RadioButtonGroups
 						+= new EventHandler(Group_CheckedChanged);
 
 					// while we're checking, we can also add them to the list
-					tempList.Add(curRadioButton.TabIndex, curRadioButton);
+					tempList.Add(curRadioButton);
 				}
 			}
 			// Now TABing will be OK, and we will use this.Buttons to get the new
 			// radio buttons list (see the "Buttons" property):
-			buttons.AddRange(tempList.Values);
+			buttons.AddRange(tempList.OrderBy(rBtn => rBtn.TabIndex));
 
-			// Select the button with TabIndex==Min(TabIndex):
+			// Select the button with TabIndex==Min(TabIndex)
+			// (if it is already checked, no CheckedChanged sets "current"):
 			if(buttons.Count > 0)
+			{
 				buttons[0].Checked = true;
+				current = buttons[0];
+			}
 		}// RadioButtonGroup  ctor
 
 

@@ -43,6 +43,14 @@ namespace TELRATEC.RadioButtonGroups
 			Assert.Same(buttons[0], group.Current);
 			Assert.Equal(0, group.CurrentIndex);
 			Assert.Throws<ArgumentNullException>(() => new RadioButtonGroup(null));
+
+			GroupBox box = new GroupBox();
+			RadioButton checkedFirst = AddRadioButton(box, 0);
+			checkedFirst.Checked = true;
+			RadioButton sameTabIndex = AddRadioButton(box, 0);
+			RadioButtonGroup group2 = new RadioButtonGroup(box);
+			Assert.Equal(new RadioButton[]{ checkedFirst, sameTabIndex }, group2.Buttons);
+			Assert.Same(checkedFirst, group2.Current);
 		}
 
 
