@@ -137,15 +137,15 @@ namespace TELRATEC.RadioButtonGroups
 				// disable other options on the size button group
 				if(e.Index == (int)ColorOption.Green)
 				{
-					rBtnSizeGroup.Buttons[0].Enabled = false;
-					if(rBtnSizeGroup.Buttons[0].Checked)
+					rBtnSizeGroup.Buttons[(int)SizeOption.Small].Enabled = false;
+					if(rBtnSizeGroup.Buttons[(int)SizeOption.Small].Checked)
 						rBtnSizeGroup.DeselectAll();
 				}
 				else if(e.Index == (int)ColorOption.Blue)
 				{
-					rBtnSizeGroup.Buttons[1].Enabled = false;
-					rBtnSizeGroup.Buttons[2].Enabled = false;
-					rBtnSizeGroup.Buttons[0].Checked = true;
+					rBtnSizeGroup.Buttons[(int)SizeOption.Medium].Enabled = false;
+					rBtnSizeGroup.Buttons[(int)SizeOption.Large].Enabled = false;
+					rBtnSizeGroup.Buttons[(int)SizeOption.Small].Checked = true;
 				}
 			}
 
